@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class LeftArrowEffect : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+       // Ping-pongs 0.2 units right every 0.5 s. The "+" moves it right despite the class name.
+       iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(gameObject.transform.position.x + 0.2f, gameObject.transform.position.y, 0), "easeType", iTween.EaseType.easeOutSine, "time", 0.5f, "loopType", iTween.LoopType.pingPong));
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+       
+    }
+}

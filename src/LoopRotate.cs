@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LoopRotate : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        // Rotating by the zero vector changes nothing.
+        gameObject.transform.Rotate(new Vector3(0, 0, 0));
+        // Spins to -1080 degrees on z at a linear 45 deg/s and repeats the loop forever.
+        iTween.RotateTo(gameObject, iTween.Hash("z", -1080f, "loopType", iTween.LoopType.loop, "speed", 45f, "easeType", iTween.EaseType.linear));
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
