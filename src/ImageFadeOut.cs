@@ -7,7 +7,6 @@ public class ImageFadeOut : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // The name says fade out, but this branch ramps alpha from 0 up to 1.
         StartCoroutine(FadeImage(true));
     }
     
@@ -17,11 +16,11 @@ public class ImageFadeOut : MonoBehaviour {
     IEnumerator FadeImage(bool fadeAway)
     {
         
-        // fade from transparent to opaque
+        // fade from opaque to transparent
         if (fadeAway)
         {
-            // loop over 1 second
-            for (float i = 0; i <= 1; i += Time.deltaTime)
+            // loop over 1 second backwards
+            for (float i = 1; i >= 0; i -= Time.deltaTime)
             {
                 // set color with i as alpha
                 img.color = new Color(1f, 1f, 1f, i);

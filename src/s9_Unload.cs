@@ -144,9 +144,9 @@ public class s9_Unload : MonoBehaviour {
 	}
 	void Btns(){
 	
-		GameObject.Find("home").AddComponent<ButtonEffect>();
-		GameObject.Find("replay").AddComponent<ButtonEffect>();
-		GameObject.Find("rate").AddComponent<ButtonEffect>();
+		GameObject.Find("home").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("replay").AddComponent<ScaleBtnEffect>();
+		GameObject.Find("rate").AddComponent<ScaleBtnEffect>();
 	}
 	/// <summary>
 	/// Resets every GameManager round counter before leaving. GameManager outlives scene loads, so
