@@ -10,7 +10,9 @@ public class BranchTests
     public void HensGoBackWhenMissedAndTheBarRunningOutEndsLevel2()
     {
         Play.Level(2);
-        Play.Run("wait 3.8", "drag hen1 -1 2");
+        GameObject gameover = GameObject.Find("gameover");
+        Play.Run("wait 3.8", "tap gameoverbtn", "drag hen1 -1 2");
+        Assert.Same(gameover, GameObject.Find("gameover"));
         Assert.Equal(new Vector3(-4.2f, -2f, 0f), Play.At("hen1").position);
         Assert.Null(Play.At("hen1").parent);
         Play.Run("wait 8.2");

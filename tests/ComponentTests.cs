@@ -1,12 +1,19 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The components that scenes attach, each on an object of its own in an empty level.
+/// The components that scenes attach, each on an object of its own in an empty level; none of them
+/// may end in a counted error.
 /// </summary>
-public class ComponentTests
+public class ComponentTests : IDisposable
 {
+    public void Dispose()
+    {
+        Assert.Equal(0, EngineHost.errors);
+    }
+
     static GameObject Made(string name, float x = 0f, float y = 0f)
     {
         var made = new GameObject(name);
@@ -79,10 +86,9 @@ public class ComponentTests
         float offset = material.GetTextureOffset("_MainTex").x;
         Assert.InRange(offset, 0f, 0.9999f);
         Assert.Equal(Mathf.Repeat(Time.time * 7f, 1f), offset, 3);
-        Object.Destroy(background);
+        UnityEngine.Object.Destroy(background);
         Play.Run("wait 0.02");
         Assert.Equal(0.3f, material.GetTextureOffset("_MainTex").x);
-        Assert.Equal(0, EngineHost.errors);
     }
 
     [Fact]
@@ -152,7 +158,6 @@ public class ComponentTests
         Play.Run("wait 0.02");
         Assert.Null(GameObject.Find("stone"));
         Assert.Equal(20, CountPlaying());
-        Assert.Equal(0, EngineHost.errors);
     }
 
     static int CountPlaying()

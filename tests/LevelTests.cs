@@ -19,7 +19,7 @@ public class LevelTests
         Assert.Null(GameObject.Find("hen1").GetComponent<tk2dSpriteAnimator>().playing);
         Assert.Equal("hen", Play.Sprite("hen1").spriteName);
         Assert.Equal(new[] { "AdMob interstitial" }, TsAdsManager.requests);
-        Play.Next(2);
+        Play.Next(2, -0.2f);
     }
 
     [Fact]
@@ -35,8 +35,7 @@ public class LevelTests
         Assert.Equal(8, Play.At("allhen").childCount);
         Assert.Equal(-0.5f, Play.At("hen8").localScale.x);
         Assert.True(Play.At("DepthMask").localPosition.y < 3.13f);
-        Assert.Equal(-2.14f, Play.At("next").localPosition.y, 3);
-        Play.Next(3);
+        Play.Next(3, -2.14f);
     }
 
     [Fact]
@@ -53,7 +52,7 @@ public class LevelTests
         }
         Play.Run("wait 1.2");
         Assert.Equal(new Vector3(-1.61f, -0.74f, 0f), Play.At("hen5").localPosition);
-        Play.Next(4);
+        Play.Next(4, -2.12f);
     }
 
     [Fact]
@@ -80,8 +79,7 @@ public class LevelTests
         Assert.True(GameManager.Instance.depthMask >= 12);
         Play.Run("wait 1.2");
         Assert.Equal(1f, Play.Sprite("eggs").color.a);
-        Assert.Equal(-1.46f, Play.At("next").localPosition.y, 3);
-        Play.Next(3);
+        Play.Next(3, -1.46f);
         Assert.Equal(1, GameManager.Instance.transportCheck);
     }
 
@@ -98,7 +96,7 @@ public class LevelTests
         }
         Play.Run("wait 3.2");
         Assert.Equal(8.87f, Play.At("truck").localPosition.x, 3);
-        Play.Next(5);
+        Play.Next(5, -2.12f);
     }
 
     [Fact]
@@ -111,7 +109,7 @@ public class LevelTests
         Play.Run("wait 1");
         Assert.Equal(turned, Play.At("tire1").eulerAngles.z);
         Assert.Equal(new[] { "Unity ad" }, TsAdsManager.requests);
-        Play.Next(6);
+        Play.Next(6, -1.1f);
     }
 
     [Fact]
@@ -132,8 +130,7 @@ public class LevelTests
             Assert.Equal("basket2", Play.At("egg" + i).parent.name);
         }
         Play.Run("wait 1");
-        Assert.Equal(0.3f, Play.At("next").localPosition.y, 3);
-        Play.Next(7);
+        Play.Next(7, 0.3f);
     }
 
     [Fact]
@@ -154,8 +151,7 @@ public class LevelTests
         Assert.Equal(1f, Play.Sprite("brokenegg1").color.a);
         Assert.True(Play.At("DepthMask").localPosition.x >= 0.14f);
         Play.Run("wait 3");
-        Assert.Equal(0.3f, Play.At("next").localPosition.y, 3);
-        Play.Next(8);
+        Play.Next(8, 0.3f);
     }
 
     [Fact]
@@ -169,7 +165,7 @@ public class LevelTests
         Assert.Equal((2, 2, 2), (GameManager.Instance.truckCheck, GameManager.Instance.level, GameManager.Instance.boxColor));
         Assert.Equal(1f, Play.Sprite("box2").color.a);
         Assert.Equal(16.81f, Play.At("truck").localPosition.x, 3);
-        Play.Next(9);
+        Play.Next(9, -1.87f);
     }
 
     static void PackABox()

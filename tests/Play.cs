@@ -37,11 +37,12 @@ static class Play
     }
 
     /// <summary>
-    /// No error was counted, and the next button loads the given level.
+    /// No error was counted, the next button has come in to its height, and it loads the given level.
     /// </summary>
-    public static void Next(int level)
+    public static void Next(int level, float nextY)
     {
         Assert.Equal(0, EngineHost.errors);
+        Assert.Equal(nextY, At("next").localPosition.y, 3);
         Run("tap next");
         Assert.Equal(level, Application.loadedLevel);
     }

@@ -19,8 +19,8 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = ((GameObject)original).Copy(null);
-            copy.transform.position = position;
-            copy.transform.eulerAngles = rotation.eulerAngles;
+            copy.transform.localPosition = position;
+            copy.transform.localRotation = rotation;
             return copy;
         }
 
