@@ -107,7 +107,7 @@ namespace UnityEngine
                     }
                 }
             }
-            if (pressed != null && !pressed.destroyed)
+            if (pressed != null)
             {
                 Mouse(pressing ? "OnMouseDown" : "OnMouseDrag");
                 if (releasing)
@@ -124,7 +124,7 @@ namespace UnityEngine
             {
                 foreach (MonoBehaviour behaviour in Behaviours(o))
                 {
-                    if (behaviour.started && behaviour.enabled && !behaviour.destroyed)
+                    if (behaviour.started && behaviour.enabled)
                     {
                         Call(behaviour, "Update", null);
                     }
@@ -264,7 +264,7 @@ namespace UnityEngine
         static void Physics(float seconds)
         {
             var colliders = new List<Component>();
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
             {
                 Rigidbody2D body = o.GetComponent<Rigidbody2D>();
                 if (body != null && !body.isKinematic)
