@@ -351,10 +351,9 @@ public static class Levels
         return made;
     }
 
-    static GameObject Hide(GameObject sprite)
+    static void Hide(GameObject sprite)
     {
         sprite.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
-        return sprite;
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ public static class Player
         Frame();
     }
 
-    public static void Frame()
+    static void Frame()
     {
         EngineHost.Frame(frameLength);
     }
@@ -72,7 +72,7 @@ public static class Player
         return float.Parse(word, CultureInfo.InvariantCulture);
     }
 
-    public static void Wait(float seconds)
+    static void Wait(float seconds)
     {
         for (int frames = (int)Math.Round(seconds / frameLength); frames > 0; frames--)
         {
@@ -93,7 +93,7 @@ public static class Player
     /// <summary>
     /// Mouse down and up on the object in one frame.
     /// </summary>
-    public static void Tap(GameObject target)
+    static void Tap(GameObject target)
     {
         if (Press(target))
         {
@@ -106,7 +106,7 @@ public static class Player
     /// Presses on the object, moves the pointer in small steps to world x, y, one drag message a
     /// frame, and releases there.
     /// </summary>
-    public static void Drag(GameObject target, float x, float y)
+    static void Drag(GameObject target, float x, float y)
     {
         if (!Press(target))
         {
@@ -128,7 +128,7 @@ public static class Player
     /// <summary>
     /// One line: world position, scale, z rotation, sprite, parent and what plays on the object.
     /// </summary>
-    public static string Describe(GameObject target)
+    static string Describe(GameObject target)
     {
         Transform t = target.transform;
         var text = new StringBuilder(target.name + " at " + t.position + " scale " + t.localScale + " rotation " + t.eulerAngles.z.ToString("F1"));
