@@ -33,8 +33,12 @@ public class SlideEffect : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         // iTween gets both time and speed. The delay waits 0.5 s before the rotation starts.
         iTween.RotateTo(gameObject,iTween.Hash(axis,angle,"time",time,"speed",speed,"onComplete","rotateDone","onCompleteTarget",gameObject));
-        yield return new WaitForSeconds(time);
-        // Removes this component once the rotation has had its full time to run.
+        // With speed given, the rotation can outlast time, so this waits for rotateDone.
+        while (!isSlideEffectDone)
+        {
+            yield return null;
+        }
+        // Removes this component once the rotation is done.
         Destroy(gameObject.GetComponent<SlideEffect>());
     }
 

@@ -25,6 +25,7 @@ public class s7_Drying : MonoBehaviour
         eggsCheck = 0;
         checkEggs = false;
         GameManager.Instance.barCheck = 0f;
+        s7_drag.check = 0;
 
         // The button stays disabled until the machine has rolled in, so it cannot be pressed
         // early.

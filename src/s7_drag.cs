@@ -14,10 +14,9 @@ public class s7_drag : MonoBehaviour
     public Vector3 pos;
     public int sort_ord;
     /// <summary>
-    /// check is static, so every broken egg shares one count, and each instance's Start resets it
-    /// to 0.
+    /// check is static, so every broken egg shares one count; s7_Drying's Start resets it to 0.
     /// </summary>
-    private static int check;
+    public static int check;
     private bool checkEgg;
 
     //Event
@@ -31,7 +30,6 @@ public class s7_drag : MonoBehaviour
 
         pos = transform.localPosition;
         sort_ord = GetComponent<tk2dSprite>().SortingOrder;
-        check = 0;
         checkEgg = true;
     }
     void OnMouseDown()
@@ -74,7 +72,8 @@ public class s7_drag : MonoBehaviour
                             Destroy(gameObject.GetComponent<s7_drag>());
                             GameManager.Instance.barCheck = 0.5f;
                             gameObject.transform.localPosition = new Vector3( 0.02f, .33f);
-                            check++;
+                            // Eggs come round the conveyor again, so the count stops at the six slots.
+                            check = Math.Min(check + 1, 6);
                             Debug.Log(check);
                             GameObject.Find("arrw").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
                             gameObject.GetComponent<tk2dSprite>().SortingOrder = 37;

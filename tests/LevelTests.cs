@@ -148,7 +148,11 @@ public class LevelTests
             Play.Run("drag egg" + i + " 4.7 0.5", "wait 1.1");
             Assert.Equal(bar + 0.5f, Play.At("DepthMask").localPosition.x, 3);
         }
-        Assert.Equal(1f, Play.Sprite("brokenegg1").color.a);
+        // Eggs come round again after a drop, and each drop still lights the next slot.
+        for (int i = 1; i <= 6; i++)
+        {
+            Assert.Equal(1f, Play.Sprite("brokenegg" + i).color.a);
+        }
         Assert.True(Play.At("DepthMask").localPosition.x >= 0.14f);
         Play.Run("wait 3");
         Play.Next(8, 0.3f);
