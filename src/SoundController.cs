@@ -18,7 +18,7 @@ public class SoundController : MonoBehaviour {
     {
         get
         {
-            if ((object)inst == null)
+            if (inst == null)
             {
                 inst = new SoundController();
             }

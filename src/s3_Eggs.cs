@@ -174,12 +174,10 @@ public class s3_Eggs : MonoBehaviour {
 	}
 	public void loadBaskets(string basket)
 	{
-		string str = basket;
-	
 		// Dragging is taken from every basket so no second basket can be dropped while this one
 		// moves.
 		removeDrag ();
-		array1.Remove (str);
+		array1.Remove (basket);
 		iTween.MoveTo (GameObject.Find (basket), iTween.Hash ("x", -2.09f, "y", 0.1f, "islocal", true, "delay", 0.2f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "dragBaskets", "oncompletetarget", gameObject)); 
 
 

@@ -117,10 +117,9 @@ public class s9_drag : MonoBehaviour {
 				//Всплывает на позиции "очко"
 				GameObject.Find ("task").GetComponent<ParticleSystem>().Play();
 				//Play sound of crate
-				int ranDom = Random.Range (1, 7);
-				// Random.Range with int arguments excludes the maximum, so ranDom is 1 to 6 and
+				// Random.Range with int arguments excludes the maximum, so it picks 1 to 6 and
 				// objects random1 to random6 must exist or Find returns null.
-				GameObject.Find ("random" + ranDom).GetComponent<AudioSource> ().Play ();
+				GameObject.Find ("random" + Random.Range (1, 7)).GetComponent<AudioSource> ().Play ();
 				//logic of crates
 				GameObject.Find ("s9_Unload").GetComponent<s9_Unload> ().cratesIn (gameObject.transform.name);
 			}
