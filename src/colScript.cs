@@ -3,12 +3,12 @@ using UnityEngine;
 public class colScript : MonoBehaviour {
 
     /// <summary>
-    /// This field is separate from GameManager.depthMask. It is the step for the DepthMask fill
-    /// bar: 0.2 at start, 0.3 after any golden egg, and 0 once a black egg hits below y 1.
+    /// The step for the DepthMask fill bar: 0.2 at start, 0.3 after any golden egg, and 0 once a
+    /// black egg hits below y 1.
     /// </summary>
-    float depthMask;
+    float depthMaskStep;
 	void Start () {
-        depthMask=0.2f;
+        depthMaskStep=0.2f;
     }
 	
 	
@@ -48,10 +48,10 @@ public class colScript : MonoBehaviour {
 
 
                 GameManager.Instance.depthMask++;
-                depthMask = 0.3f;
+                depthMaskStep = 0.3f;
                 // Each catch tweens the DepthMask up by the current step, measured from its
                 // present local y. x stays fixed at -4.03.
-                iTween.MoveTo(GameObject.Find("DepthMask"), iTween.Hash("x", -4.03f, "y", GameObject.Find("DepthMask").transform.localPosition.y + depthMask, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", string.Empty, "oncompletetarget", gameObject));
+                iTween.MoveTo(GameObject.Find("DepthMask"), iTween.Hash("x", -4.03f, "y", GameObject.Find("DepthMask").transform.localPosition.y + depthMaskStep, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", string.Empty, "oncompletetarget", gameObject));
                 Destroy(other.gameObject);
                 Destroy(other.gameObject.GetComponent<Rigidbody2D>());
                 Destroy(other.gameObject.GetComponent<CircleCollider2D>());
@@ -79,11 +79,11 @@ public class colScript : MonoBehaviour {
                 // egg sets it back to 0.3.
                 if (GameObject.Find("DepthMask").transform.localPosition.y < 1)
                 {
-                    depthMask = 0f;
+                    depthMaskStep = 0f;
                 }
                 else
                 {
-                    iTween.MoveTo(GameObject.Find("DepthMask"), iTween.Hash("x", -4.03f, "y", GameObject.Find("DepthMask").transform.localPosition.y - depthMask, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", string.Empty, "oncompletetarget", gameObject));
+                    iTween.MoveTo(GameObject.Find("DepthMask"), iTween.Hash("x", -4.03f, "y", GameObject.Find("DepthMask").transform.localPosition.y - depthMaskStep, "islocal", true, "time", 1f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", string.Empty, "oncompletetarget", gameObject));
                 }
                 Destroy(other.gameObject);
                 Destroy(other.gameObject.GetComponent<Rigidbody2D>());

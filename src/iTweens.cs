@@ -77,21 +77,20 @@ public class iTweens : MonoBehaviour {
     }
 
 
-    public void Scales(string name, float PosX, float PosY, float time, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
+    public void Scales(string name, float XScale, float YScale, float time, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
     {
-        // The ScaleTo helpers tween only x and y. The PosX and PosY parameters are scale factors,
-        // not positions.
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY, "time", time, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        // The ScaleTo helpers tween only x and y.
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", XScale, "y", YScale, "time", time, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
-    public void ScalesSpeed(string name, float PosX, float PosY,float speed, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
+    public void ScalesSpeed(string name, float XScale, float YScale,float speed, float delay, iTween.EaseType EasingEffect, string CompleteFunc, GameObject Obj)
     {
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY,"speed",speed, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", XScale, "y", YScale,"speed",speed, "delay", delay, "easetype", EasingEffect, "oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
-    public void ScalesLoop(string name, float PosX, float PosY, float time, float delay, iTween.EaseType EasingEffect,iTween.LoopType loopEffect,string CompleteFunc, GameObject Obj)
+    public void ScalesLoop(string name, float XScale, float YScale, float time, float delay, iTween.EaseType EasingEffect,iTween.LoopType loopEffect,string CompleteFunc, GameObject Obj)
     {
-        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", PosX, "y", PosY, "time", time, "delay", delay, "easetype", EasingEffect, "looptype",loopEffect,"oncomplete", CompleteFunc, "oncompletetarget", Obj));
+        iTween.ScaleTo(GameObject.Find(name), iTween.Hash("x", XScale, "y", YScale, "time", time, "delay", delay, "easetype", EasingEffect, "looptype",loopEffect,"oncomplete", CompleteFunc, "oncompletetarget", Obj));
     }
 
     public void LocalScale(string Name, float XScale, float YScale)

@@ -113,33 +113,33 @@ public class s3_Eggs : MonoBehaviour {
 	/// henPos picks the nest slot; hens 4 and 5 go in the front row and get a higher sorting order
 	/// to be drawn over the back row.
 	/// </summary>
-	public void henPositions(GameObject henPos) 
+	public void henPositions(GameObject hen) 
 	{
 		if (GameManager.Instance.henPos  == 1) 
 		{
-			henPos.transform.localPosition = new Vector3 (-1.49f, -0.05f);
+			hen.transform.localPosition = new Vector3 (-1.49f, -0.05f);
 			shwHen ();
 		}
 		if (GameManager.Instance.henPos  == 2) 
 		{
-			henPos.transform.localPosition = new Vector3 (-2.82f, -0.26f);
+			hen.transform.localPosition = new Vector3 (-2.82f, -0.26f);
 			shwHen ();
 		}
 		if (GameManager.Instance.henPos == 3) 
 		{
-			henPos.transform.localPosition = new Vector3 (-4.04f, -0.33f);
+			hen.transform.localPosition = new Vector3 (-4.04f, -0.33f);
 			shwHen ();
 		}
 		if (GameManager.Instance.henPos == 4) 
 		{
-			henPos.transform.localPosition = new Vector3 (-2.89f, -0.85f);
-			henPos.GetComponent <tk2dSprite> ().SortingOrder = 13;
+			hen.transform.localPosition = new Vector3 (-2.89f, -0.85f);
+			hen.GetComponent <tk2dSprite> ().SortingOrder = 13;
 			shwHen ();
 		}
 		if (GameManager.Instance.henPos == 5) 
 		{
-			henPos.transform.localPosition = new Vector3 (-1.61f, -0.74f);
-			henPos.GetComponent <tk2dSprite> ().SortingOrder = 13;
+			hen.transform.localPosition = new Vector3 (-1.61f, -0.74f);
+			hen.GetComponent <tk2dSprite> ().SortingOrder = 13;
 			shwHen ();
 		}
 	}

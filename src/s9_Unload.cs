@@ -56,11 +56,11 @@ public class s9_Unload : MonoBehaviour {
 	/// boxCount picks where each unloaded box sits. The first box shows crates 1 to 3, the second
 	/// shows crates 4 to 6, so each box shows three crates.
 	/// </summary>
-	public void eggsIn(string crates){
+	public void boxesIn(string boxes){
 		boxCount++;
 		if(boxCount==1){
-			GameObject.Find(crates).transform.localPosition=new Vector3(-6.43f,-2.08f);
-			GameObject.Find(crates).GetComponent<tk2dSprite>().SetSprite(GameObject.Find(crates).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("large box"));
+			GameObject.Find(boxes).transform.localPosition=new Vector3(-6.43f,-2.08f);
+			GameObject.Find(boxes).GetComponent<tk2dSprite>().SetSprite(GameObject.Find(boxes).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("large box"));
 			for(int t=1;t<=3;t++){
 				GameObject.Find("crate"+t).GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 1);
 			}
@@ -68,8 +68,8 @@ public class s9_Unload : MonoBehaviour {
 
 		}
 		if(boxCount==2){
-			GameObject.Find(crates).transform.localPosition=new Vector3(-3.32f,-2.08f);
-			GameObject.Find(crates).GetComponent<tk2dSprite>().SetSprite(GameObject.Find(crates).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("large box"));
+			GameObject.Find(boxes).transform.localPosition=new Vector3(-3.32f,-2.08f);
+			GameObject.Find(boxes).GetComponent<tk2dSprite>().SetSprite(GameObject.Find(boxes).GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("large box"));
 			for(int t=4;t<=6;t++){
 				GameObject.Find("crate"+t).GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 1);
 			}

@@ -95,7 +95,7 @@ public class s9_drag : MonoBehaviour {
 				//Всплывает на позиции "очко"
 				GameObject.Find ("task").GetComponent<ParticleSystem>().Play();
 				//logic of boxes
-				GameObject.Find ("s9_Unload").GetComponent<s9_Unload> ().eggsIn (gameObject.transform.name);
+				GameObject.Find ("s9_Unload").GetComponent<s9_Unload> ().boxesIn (gameObject.transform.name);
 			}
 		}
 		//Check that the item you want to move, it is crates
